@@ -1,0 +1,25 @@
+/// <summary>
+/// Ends at DECLINED with no CLOSED value, unlike MNDialogResult.
+/// </summary>
+public enum WP8DialogResult
+{
+    YES = 0,
+    NO = 1,
+    RATED = 2,
+    REMIND = 3,
+    DECLINED = 4
+}
+
+public enum WP8PurchaseCodes
+{
+    SUCCSES = 0,
+    CANCELED = 1,
+    ERROR = 2,
+    PURCHASED = 3
+}
+
+public enum WP8PurchaseProductType
+{
+    Consumable = 0,
+    Durable = 1
+}
