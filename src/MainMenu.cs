@@ -133,7 +133,16 @@ public class MainMenu : MonoBehaviour {
 
 	public void Back()
 	{
-		
+		if (imgNum == 0) {
+		} else {
+			if (imgNum == 5) {
+				LevelBtns.SetActive (false);
+			}
+			menuImg [imgNum].enabled = false;
+			imgNum = imgNum - 1;
+			menuImg [imgNum].enabled = true;
+			Btn.SetActive (imgNum != 0);
+		}
 	}
 
 	IEnumerator WaitBeforePlay()
