@@ -191,6 +191,7 @@ public class GameTests : Fresh
 		Assert.False(Img("WinText 0").enabled);
 		Assert.True(Img("WinNum " + wavePoint).enabled);
 		Assert.Equal(1, Object.FindObjectsOfType(typeof(Image)).Count(i => i.name.StartsWith("WinNum") && ((Image)i).enabled));
+		Assert.NotNull(Find("Home"));
 		Do("click Home");
 		Host.Step();
 		Assert.Equal(0, Application.loadedLevel);

@@ -20,17 +20,18 @@ public class PartsTests : Fresh
 		Transform b = S_ObjectSpawner<Transform>.SpawnObject(spark);
 		Assert.NotSame(a, b);
 		Assert.NotNull(GameObject.Find("M_SpawnerHelper"));
+		GameObject bullet = Host.Prefab("Bullet");
+		bullet.AddComponent<M_GenericBullet>();
+		Transform shot = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform);
+		Assert.Same(shot.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(shot));
+		S_ObjectSpawner<Transform, M_GenericBullet>.DespawnObject(shot);
 
 		Application.LoadLevel(9);
 		Host.Step();
 		Assert.NotNull(GameObject.Find("M_SpawnerHelper"));
 		Transform c = S_ObjectSpawner<Transform>.SpawnObject(spark);
 		Assert.True(c && !a && !b);
-
-		GameObject bullet = Host.Prefab("Bullet");
-		bullet.AddComponent<M_GenericBullet>();
-		Transform shot = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform);
-		Assert.Same(shot.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(shot));
+		Assert.True(S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform));
 
 		GameObject light = Host.Prefab("Light");
 		light.AddComponent<Light>();
