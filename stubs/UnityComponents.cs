@@ -74,9 +74,7 @@ namespace UnityEngine
 		public float duration = 1f;
 		float end;
 		public bool isPlaying { get { return Time.time < end; } }
-		public void Play () { end = Time.time + duration; }
-		public void Stop () { end = 0; }
-		internal override void OnLive () { Play(); }
+		internal override void OnLive () { end = Time.time + duration; }
 	}
 
 	public class AudioClip : Object

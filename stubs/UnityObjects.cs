@@ -194,8 +194,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return par == null ? this : par.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int index) { return children[index]; }
 		internal IEnumerable<Transform> Tree () { yield return this; foreach (Transform c in children.ToArray()) foreach (Transform t in c.Tree()) yield return t; }
 
 		public Vector3 position {

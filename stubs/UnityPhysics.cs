@@ -45,9 +45,7 @@ namespace UnityEngine
 	public class ControllerColliderHit
 	{
 		public Collider collider;
-		public CharacterController controller;
-		public Vector3 point, normal, moveDirection;
-		public GameObject gameObject { get { return collider.gameObject; } }
+		public Vector3 moveDirection;
 	}
 
 	public class CharacterController : Collider
@@ -81,7 +79,7 @@ namespace UnityEngine
 			transform.position = pos;
 			velocity = (pos - start) / Time.deltaTime;
 			foreach (Collider c in hits.Distinct())
-				Host.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, controller = this, point = pos, moveDirection = motion.normalized });
+				Host.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, moveDirection = motion.normalized });
 		}
 	}
 

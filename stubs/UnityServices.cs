@@ -47,7 +47,6 @@ namespace UnityEngine
 		static System.Random rng = new System.Random(0);
 		public static int seed { set { rng = new System.Random(value); } }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range (float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 
 	public struct Touch
@@ -70,7 +69,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown (int button) { return Down("Mouse" + button) && !before.Contains("Mouse" + button); }
 		public static bool GetKeyDown (KeyCode key) { return Down(key.ToString()) && !before.Contains(key.ToString()); }
 		public static Touch[] touches { get { return fingers.ToArray(); } }
-		public static int touchCount { get { return fingers.Count; } }
 
 		internal static void Touch (int id, Vector2 position) {
 			int i = fingers.FindIndex(t => t.fingerId == id);
