@@ -13,8 +13,7 @@ public static class Scenes
 	}
 
 	public static GameObject Obj (string name, GameObject parent = null) {
-		GameObject g = parent == null ? new GameObject(name) : Host.Child(parent, name);
-		return g;
+		return parent == null ? new GameObject(name) : Host.Child(parent, name);
 	}
 	static Image Img (string name, GameObject parent) { return Obj(name, parent).AddComponent<Image>(); }
 	static Image[] Imgs (string name, int count, GameObject parent) {

@@ -11,10 +11,8 @@ public class M_GenericCamera : MonoBehaviour {
 		cam = GetComponent<Camera>();
 	}
 
-	// The camera that was in use, if any, is turned off.
+	// M_AgentControl hands on no camera of its own (null).
 	public virtual void EnableCamera (Camera previousCam) {
-		if (previousCam != null)
-			previousCam.enabled = false;
 		cam.enabled = true;
 	}
 
