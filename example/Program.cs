@@ -47,7 +47,7 @@ public static class Program
 			script.GetType().GetMethod(w[1], Type.EmptyTypes).Invoke(script, null);
 			return "";
 		case "wait": Host.Run(Number(w[1])); return "";
-		case "key": Host.Press(w[1], Number(w[2])); return "";
+		case "key": Host.Press(string.Join(" ", w, 1, w.Length - 2), Number(w[w.Length - 1])); return "";
 		case "touch":
 			Camera gui = GameObject.Find("GUI Camera").GetComponent<Camera>();
 			int id = fingers.Count == 0 ? 1 : fingers.Values.Max() + 1;

@@ -138,7 +138,7 @@ public class M_AgentControl : MonoBehaviour {
 						
 						//move joystick graphic
 						joystickGraphic.position = guiCam.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 50f));
-						joystickGraphic.gameObject.SetActive(true);
+						joystickGraphic.renderer.enabled = true;
 					}
 					if (hit.collider == jumpBtn && finger_jumpBtn == 1111) {
 						finger_jumpBtn = touch.fingerId;

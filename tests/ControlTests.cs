@@ -63,12 +63,12 @@ public class ControlTests : Fresh
 	[Fact]
 	public void AxesAndMouseMoveAndTurnOnTheComputer () {
 		Play();
-		Host.Press("Vertical", 1);
+		Do("key Vertical 1");
 		Host.Run(1f);
-		Host.Press("Vertical", 0);
-		Host.Press("Mouse X", 0.1f);
+		Do("key Vertical 0");
+		Do("key Mouse X 0.1");
 		Host.Step();
-		Host.Press("Mouse X", 0);
+		Do("key Mouse X 0");
 		Host.Step();
 		Assert.InRange(Player().z, 5.9f, 6.3f);
 		Assert.Equal(3.5f, Find("FPS Player Mobile").transform.eulerAngles.y, 1);
@@ -258,9 +258,11 @@ public class ControlTests : Fresh
 		Host.Step();
 		Host.Touch(2, pad + new Vector2(0, 100));
 		Host.Run(1f);
+		Assert.True(Find("Joystick").renderer.enabled);
 		Host.Lift(2);
 		Host.Step();
 		Assert.InRange(agent.position.z, 5.8f, 6.4f);
+		Assert.False(Find("Joystick").renderer.enabled);
 
 		Host.Touch(3, new Vector2(400, 300));
 		Host.Step();
