@@ -54,7 +54,7 @@ public class Btn_Fire : MonoBehaviour {
 					FPS_Weapons.GetCurrentWeapon().Fire();
 					target.animation.Play("shotSingle");
 				}
-				}catch{}
+				}catch(System.Exception e){ Debug.Log(e); }
 			}
 		}
 	}
@@ -67,7 +67,7 @@ public class Btn_Fire : MonoBehaviour {
 		FPS_Weapons.GetCurrentWeapon().Fire();
 			target.animation.Play("shotSingle");
 		}
-		}catch{}
+		}catch(System.Exception e){ Debug.Log(e); }
 	}
 	void OnTouchHold (Touch touch) {
 		

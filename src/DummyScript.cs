@@ -108,7 +108,7 @@ public class DummyScript : MonoBehaviour {
 
 		}
 
-		if (!MyNav.pathPending)
+		if (other.tag == "FPS Player Mobile" && !MyNav.pathPending)
 		{
 			if (MyNav.remainingDistance <= MyNav.stoppingDistance)
 			{

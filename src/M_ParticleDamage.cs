@@ -42,9 +42,8 @@ public class M_ParticleDamage : MonoBehaviour
             particles[counter].SetActive(false);
 
         particles[counter].transform.position = hitInfo.point;
-        // The surface normal is written straight in as Euler angles in degrees, so it does not aim
-        // the effect along the normal.
-        particles[counter].transform.eulerAngles = hitInfo.normal;
+        // The effect faces along the surface normal.
+        particles[counter].transform.rotation = Quaternion.LookRotation(hitInfo.normal);
         particles[counter].SetActive(true);
         counter++;
     }

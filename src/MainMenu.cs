@@ -46,6 +46,15 @@ public class MainMenu : MonoBehaviour {
 	{
 	}
 
+	void OnDestroy()
+	{
+		// The events are static, so a destroyed menu lets go of its handlers.
+		GoogleMobileAd.OnInterstitialLoaded -= HandleOnInterstitialLoaded;
+		GoogleMobileAd.OnInterstitialFailedLoading -= HandleOnInterstitialFailedLoaded;
+		GoogleMobileAd.OnInterstitialClosed -= HandleOnInterstisialsClosed;
+		GoogleMobileAd.OnInterstitialOpened -= HandleOnInterstisialsOpen;
+	}
+
 	// Use this for initialization
 	void Start () {
 		// Every menu load resets run state, for example 150 health, 150 bullets and 5 grenades.

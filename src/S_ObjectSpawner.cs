@@ -31,7 +31,7 @@ public class S_ObjectSpawner<T> where T : Component
             {
                 // A destroyed instance is dropped and replaced at once. Returning here skips any
                 // free ones later in the list.
-                if (aList[i].gameObject == null)
+                if (aList[i] == null)
                 {
                     aList.Remove(aList[i]);
                     return AddToList();
@@ -161,8 +161,13 @@ public class S_ObjectSpawner<T, S> where T : Component where S : Component
         {
             for (int i = 0; i < aList.Count; i++)
             {
-
-                // Unlike the one-type pool, destroyed instances are not checked for here.
+                // A destroyed instance is dropped with its saved component and replaced at once.
+                if (aList[i] == null)
+                {
+                    aList.RemoveAt(i);
+                    sList.RemoveAt(i);
+                    return AddToList();
+                }
                 if (!aList[i].gameObject.activeSelf)
                 {
                     return aList[i];

@@ -126,6 +126,7 @@ public class SplashCanvasScript : MonoBehaviour {
 	/// </summary>
 	private IEnumerator after_mins()
 	{
+		int wave = PlayerPrefs.GetInt ("WavePoint");
 		yield return new WaitForSeconds (3.5f);
 		if (PlayerPrefs.GetInt ("WavePoint") == 0) {
 			btn_wave_1.SetActive(true);
@@ -169,9 +170,9 @@ public class SplashCanvasScript : MonoBehaviour {
 
 
 		call_off ();
-		// WavePoint is read again here; a get_wave_N tap during the wait has already changed it
-		// and is moved on by one more.
-		if (PlayerPrefs.GetInt ("WavePoint") == 0) {
+		if (PlayerPrefs.GetInt ("WavePoint") != wave) {
+			// A get_wave_N tap during the waits has set the wave already.
+		} else if (PlayerPrefs.GetInt ("WavePoint") == 0) {
 			PlayerPrefs.SetInt ("WavePoint", 1);	
 		} else if (PlayerPrefs.GetInt ("WavePoint") == 1) {
 			PlayerPrefs.SetInt ("WavePoint", 2);	

@@ -110,10 +110,13 @@ namespace UnityEngine
 		}
 	}
 
+	public class MissingReferenceException : Exception { public MissingReferenceException (string message) : base(message) { } }
+
 	public class Component : Object
 	{
 		internal GameObject go;
-		public GameObject gameObject { get { return go; } }
+		// As in the engine, a destroyed component no longer reaches its object.
+		public GameObject gameObject { get { if (destroyed) throw new MissingReferenceException("The " + GetType().Name + " has been destroyed"); return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }

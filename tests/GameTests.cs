@@ -25,7 +25,11 @@ public class GameTests : Fresh
 		Host.Run(4.1f);
 		Assert.Equal(5, Zombies());
 
+		PlayerPrefs.SetInt("Round", 2);
+		Host.Run(4f);
 		Do("click get_wave_3");
+		Assert.Equal(3, Pref("WavePoint"));
+		Host.Run(5f);
 		Assert.Equal(3, Pref("WavePoint"));
 		PlayerPrefs.SetInt("WavePoint", 4);
 		PlayerPrefs.SetInt("Round", 5);
@@ -86,6 +90,18 @@ public class GameTests : Fresh
 		Host.Run(0.2f);
 		Assert.False(zombie);
 		Assert.Equal(1, Pref("ZombieCount_return"));
+	}
+
+	[Fact]
+	public void ZombiesAttackOnlyThePlayer () {
+		Play();
+		Find("FPS Player Mobile").transform.position = new Vector3(20, 1, 0);
+		GameObject crate = Scenes.Obj("Crate");
+		crate.transform.position = new Vector3(0, 1, 1.5f);
+		crate.AddComponent<BoxCollider>().gameObject.AddComponent<Rigidbody>();
+		Host.Run(10f);
+		Assert.Equal(5, Zombies());
+		Assert.Equal(150, Pref("Max_Health"));
 	}
 
 	[Fact]

@@ -31,7 +31,10 @@ public class PartsTests : Fresh
 		Assert.NotNull(GameObject.Find("M_SpawnerHelper"));
 		Transform c = S_ObjectSpawner<Transform>.SpawnObject(spark);
 		Assert.True(c && !a && !b);
-		Assert.True(S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform));
+		Object.Destroy(S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform).gameObject);
+		Host.Step();
+		shot = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(bullet.transform);
+		Assert.Same(shot.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(shot));
 
 		GameObject light = Host.Prefab("Light");
 		light.AddComponent<Light>();
