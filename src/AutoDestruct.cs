@@ -4,7 +4,7 @@ using System.Collections;
 public class AutoDestruct : MonoBehaviour {
 	public GameObject Explosion;
 
-	DummyScript obj_new;
+	DummyScript zombie;
 	BoxCollider bxC;
 	AudioSource audio; 
 	public AudioClip explode;
@@ -52,14 +52,14 @@ public class AutoDestruct : MonoBehaviour {
 	void OnTriggerEnter(Collider hitInfo)
 	{
 		if (hitInfo.transform.name.Equals ("Copzombie_Model_A(Clone)")) {
-			obj_new = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
-			obj_new.int_attack = 1;
+			zombie = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
+			zombie.int_attack = 1;
 		} else if (hitInfo.transform.name.Equals ("Whiteclown_Model_B(Clone)")) {
-			obj_new = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
-			obj_new.int_attack = 1;
+			zombie = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
+			zombie.int_attack = 1;
 		} else if (hitInfo.transform.name.Equals ("Zombiegirl_Model_C(Clone)")) {
-			obj_new = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
-			obj_new.int_attack = 1;
+			zombie = hitInfo.transform.gameObject.GetComponent ("DummyScript") as DummyScript;
+			zombie.int_attack = 1;
 		}
 	}
 }

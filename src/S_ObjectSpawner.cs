@@ -48,13 +48,13 @@ public class S_ObjectSpawner<T> where T : Component
 
         T AddToList()
         {
-            T asdf = (T)GameObject.Instantiate(obj);
-            asdf.gameObject.SetActive(false);
+            T instance = (T)GameObject.Instantiate(obj);
+            instance.gameObject.SetActive(false);
             // Instantiate adds a clone suffix; keeping the prefab name means a spawned instance
             // looks up the same pool as its prefab.
-            asdf.name = obj.name;
-            aList.Add(asdf);
-            return asdf;
+            instance.name = obj.name;
+            aList.Add(instance);
+            return instance;
         }
     }
 
@@ -66,24 +66,24 @@ public class S_ObjectSpawner<T> where T : Component
     /// </summary>
     public static T SpawnObject(T obj)
     {
-        T hurr = ReturnObj(obj);
+        T spawned = ReturnObj(obj);
 
-        hurr.gameObject.SetActive(true);
+        spawned.gameObject.SetActive(true);
 
-        return hurr;
+        return spawned;
     }
 
 
     public static T SpawnObject(T obj, Vector3 position, Quaternion rotation)
     {
-        T hurr = ReturnObj(obj);
+        T spawned = ReturnObj(obj);
 
-        hurr.transform.position = position;
-        hurr.transform.rotation = rotation;
+        spawned.transform.position = position;
+        spawned.transform.rotation = rotation;
 
-        hurr.gameObject.SetActive(true);
+        spawned.gameObject.SetActive(true);
 
-        return hurr;
+        return spawned;
     }
 
     public static void DespawnObject(T obj)
@@ -179,12 +179,12 @@ public class S_ObjectSpawner<T, S> where T : Component where S : Component
 
         T AddToList()
         {
-            T asdf = (T)GameObject.Instantiate(obj);
-            asdf.gameObject.SetActive(false);
-            asdf.name = obj.name;
-            aList.Add(asdf);
-            sList.Add(asdf.GetComponent<S>());
-            return asdf;
+            T instance = (T)GameObject.Instantiate(obj);
+            instance.gameObject.SetActive(false);
+            instance.name = obj.name;
+            aList.Add(instance);
+            sList.Add(instance.GetComponent<S>());
+            return instance;
         }
 
         /// <summary>
@@ -208,23 +208,23 @@ public class S_ObjectSpawner<T, S> where T : Component where S : Component
 
     public static T SpawnObject(T obj)
     {
-        T hurr = ReturnObj(obj);
+        T spawned = ReturnObj(obj);
 
-        hurr.gameObject.SetActive(true);
+        spawned.gameObject.SetActive(true);
 
-        return hurr;
+        return spawned;
     }
 
     public static T SpawnObject(T obj, Vector3 position, Quaternion rotation)
     {
-        T hurr = ReturnObj(obj);
+        T spawned = ReturnObj(obj);
 
-        hurr.transform.position = position;
-        hurr.transform.rotation = rotation;
+        spawned.transform.position = position;
+        spawned.transform.rotation = rotation;
 
-        hurr.gameObject.SetActive(true);
+        spawned.gameObject.SetActive(true);
 
-        return hurr;
+        return spawned;
     }
 
     public static void DespawnObject(T obj)
