@@ -11,7 +11,6 @@ public class DummyInstantiator : MonoBehaviour {
 	public GameObject[] creatThis;
 	float InstantiateTimer = 3f;
 	int rndNumber;
-	float temp;
 
 	/// <summary>
 	/// int_chk counts waves started by this instance. A wave starts while int_chk is below its
@@ -243,10 +242,9 @@ IEnumerator calling(float waiting)
 
 	// The int overload excludes the maximum, so the index is 0 to Length-1. creatThis must be
 	// non-empty.
-	temp = Random.Range(0, creatThis.Length);
 	// rndNumber is a shared field, but it is set and used with no yield in between, so parallel
 	// coroutines cannot mix values.
-	rndNumber = (int)temp;
+	rndNumber = Random.Range(0, creatThis.Length);
 
 	CreatThis();
 }

@@ -11,10 +11,8 @@ public class DummyScript : MonoBehaviour {
 	int idle = Animator.StringToHash("Scream"); 
 
 	int RandNum; 
-	float temp;
 
 	int RndNumber02;
-	float temp02;
 
 	public GameObject InstantiateBlood;
 	public GameObject ZombieBlood;
@@ -58,11 +56,9 @@ public class DummyScript : MonoBehaviour {
 			gameObject.transform.LookAt(playa.transform);
 		}
 	
-		temp = Random.Range(0, 1);
-		RandNum = (int)temp;
+		RandNum = Random.Range(0, 1);
 
-		temp02 = Random.Range(0, 2);
-		RndNumber02 = (int)temp02;
+		RndNumber02 = Random.Range(0, 2);
 
 		if(int_attack == 1)
 		{

@@ -276,7 +276,7 @@ public class M_AgentControl : MonoBehaviour {
 		
 		if (camComp != null) {
 			camComp.InputVectorMove(relMovement);
-			camComp.MovementSpeed(coefficient);;
+			camComp.MovementSpeed(coefficient);
 		}
 	}
 	

@@ -36,7 +36,7 @@ public class M_DespawnObj : MonoBehaviour {
     /// </summary>
     public static void Despawn(GameObject obj, float time)
     {
-        M_DespawnObj despawner = (M_DespawnObj)obj.AddComponent(typeof(M_DespawnObj));
+        M_DespawnObj despawner = obj.AddComponent<M_DespawnObj>();
         despawner.time = time;
     }
 }

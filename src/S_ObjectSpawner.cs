@@ -96,7 +96,7 @@ public class S_ObjectSpawner<T> where T : Component
     {
         if (spawnedObjs.ContainsKey(obj.name))
         {
-            // Exact type compare; a subclass stored in the pool takes the cast branch below.
+            // Exact type compare; a subclass stored in the pool takes the logging branch below.
             if (typeof(T) == spawnedObjs[obj.name].obj.GetType())
             {
                 return spawnedObjs[obj.name].Next();
@@ -104,7 +104,7 @@ public class S_ObjectSpawner<T> where T : Component
             else
             {
                 Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-                return (T)spawnedObjs[obj.name].Next();
+                return spawnedObjs[obj.name].Next();
             }
         }
         else
@@ -260,7 +260,7 @@ public class S_ObjectSpawner<T, S> where T : Component where S : Component
             else
             {
                 Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-                return (T)spawnedObjs[obj.name].Next();
+                return spawnedObjs[obj.name].Next();
             }
         }
         else

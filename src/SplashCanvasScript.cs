@@ -255,7 +255,7 @@ public class SplashCanvasScript : MonoBehaviour {
 			NoGrenadeBtn.SetActive(false);
 			// The count is lowered before the grenade spawns, at the muzzle's pose.
 			PlayerPrefs.SetInt ("Gernade_Count", PlayerPrefs.GetInt ("Gernade_Count") - 1);
-			GameObject e = Instantiate (GrenadePrefab,GrenadeInstant.transform.position, GrenadeInstant.transform.rotation) as GameObject;
+			Instantiate (GrenadePrefab,GrenadeInstant.transform.position, GrenadeInstant.transform.rotation);
 		}
 	}
 }

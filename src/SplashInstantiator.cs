@@ -7,7 +7,6 @@ public class SplashInstantiator : MonoBehaviour
     public GameObject Player;
     public GameObject BloodSplat;
     private int RndNumber;
-    float temp;
     public Canvas SplashCan;
     public Image[] SplatterImgs;
     public Image HealthBar;
@@ -23,8 +22,7 @@ public class SplashInstantiator : MonoBehaviour
     void Update()
     {
         // The integer overload excludes the maximum, so RndNumber is 0 or 1, rerolled every frame.
-        temp = UnityEngine.Random.Range(0, 2);
-        RndNumber = (int)temp;
+        RndNumber = Random.Range(0, 2);
     }
 
     void OnTriggerStay(Collider other)
